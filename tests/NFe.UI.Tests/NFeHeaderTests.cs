@@ -83,6 +83,17 @@ namespace NFe.UI.Tests
         }
 
         [Fact]
+        public void UfDoVeiculo_NaoSobrescreveUfDaTransportadora()
+        {
+            foreach (var header in new[] { new NFeHeader(NotaAutorizada(), Logo), new NFeHeader(NotaAutorizada().NFe, Logo) })
+            {
+                Assert.Equal("SP", header.TransportadoraUf);
+                Assert.Equal("MG", header.TransportadoraVeicluoUf);
+                Assert.Equal("ABC1D23", header.TransportadoraVeiculoPlaca);
+            }
+        }
+
+        [Fact]
         public void NotaSemInfNFe_GuardaApenasOLogo()
         {
             foreach (var header in new[] { new NFeHeader(new nfeProc(), Logo), new NFeHeader(new Classes.NFe(), Logo) })

@@ -217,7 +217,7 @@ namespace NFe.UI.Datasets
                     if (nfeProc.NFe.infNFe.transp.veicTransp != null)
                     {
                         TransportadoraVeiculoPlaca = nfeProc.NFe.infNFe.transp.veicTransp.placa;
-                        TransportadoraUf = nfeProc.NFe.infNFe.transp.veicTransp.UF.ToString();
+                        TransportadoraVeicluoUf = nfeProc.NFe.infNFe.transp.veicTransp.UF.ToString();
                     }
                 }
             }
@@ -358,7 +358,7 @@ namespace NFe.UI.Datasets
                     if (nfe.infNFe.transp.veicTransp != null)
                     {
                         TransportadoraVeiculoPlaca = nfe.infNFe.transp.veicTransp.placa;
-                        TransportadoraUf = nfe.infNFe.transp.veicTransp.UF.ToString();
+                        TransportadoraVeicluoUf = nfe.infNFe.transp.veicTransp.UF.ToString();
                     }
                 }
             }
