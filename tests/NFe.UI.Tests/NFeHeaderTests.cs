@@ -94,6 +94,18 @@ namespace NFe.UI.Tests
         }
 
         [Fact]
+        public void NotaSemTransportadora_GuardaModalidadeDoFrete()
+        {
+            var nota = NotaAutorizada();
+            nota.NFe.infNFe.transp = new transp { modFrete = ModalidadeFrete.mfSemFrete };
+
+            foreach (var header in new[] { new NFeHeader(nota, Logo), new NFeHeader(nota.NFe, Logo) })
+            {
+                Assert.Equal(9, header.TransportadoraTipo);
+            }
+        }
+
+        [Fact]
         public void NotaSemInfNFe_GuardaApenasOLogo()
         {
             foreach (var header in new[] { new NFeHeader(new nfeProc(), Logo), new NFeHeader(new Classes.NFe(), Logo) })

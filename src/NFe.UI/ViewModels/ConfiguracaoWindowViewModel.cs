@@ -87,10 +87,13 @@ namespace NFe.UI.ViewModels
 
                     var finalPath = Path.Combine(logosPath, file.Name);
 
-                    if (File.Exists(finalPath))
-                        File.Delete(finalPath);
+                    if (!string.Equals(file.FullName, Path.GetFullPath(finalPath), StringComparison.OrdinalIgnoreCase))
+                    {
+                        if (File.Exists(finalPath))
+                            File.Delete(finalPath);
 
-                    file.CopyTo(finalPath);
+                        file.CopyTo(finalPath);
+                    }
 
                     this.Model.CaminhoLogoTipo = finalPath.Replace('\\', '/');
                 }

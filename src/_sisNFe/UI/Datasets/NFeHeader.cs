@@ -201,6 +201,7 @@ namespace NFe.UI.Datasets
             if (nfeProc.NFe.infNFe.transp != null)
             {
                 var transportadora = nfeProc.NFe.infNFe.transp.transporta;
+                TransportadoraTipo = (int)(nfeProc.NFe.infNFe.transp.modFrete ?? 0);
                 if (transportadora != null)
                 {
                     TransportadoraDocumento = string.IsNullOrEmpty(transportadora.CNPJ)
@@ -211,7 +212,6 @@ namespace NFe.UI.Datasets
                     TransportadoraInscricaoEstadual = transportadora.IE;
                     TransportadoraMunicipio = transportadora.xMun;
                     TransportadoraUf = transportadora.UF;
-                    TransportadoraTipo = (int)(nfeProc.NFe.infNFe.transp.modFrete ?? 0);
                     TransportadoraEndereco = transportadora.xEnder;
 
                     if (nfeProc.NFe.infNFe.transp.veicTransp != null)
@@ -342,6 +342,7 @@ namespace NFe.UI.Datasets
             if (nfe.infNFe.transp != null)
             {
                 var transportadora = nfe.infNFe.transp.transporta;
+                TransportadoraTipo = (int)(nfe.infNFe.transp.modFrete ?? 0);
                 if (transportadora != null)
                 {
                     TransportadoraDocumento = string.IsNullOrEmpty(transportadora.CNPJ)
@@ -352,7 +353,6 @@ namespace NFe.UI.Datasets
                     TransportadoraInscricaoEstadual = transportadora.IE;
                     TransportadoraMunicipio = transportadora.xMun;
                     TransportadoraUf = transportadora.UF;
-                    TransportadoraTipo = (int)(nfe.infNFe.transp.modFrete ?? 0);
                     TransportadoraEndereco = transportadora.xEnder;
 
                     if (nfe.infNFe.transp.veicTransp != null)
